@@ -1,0 +1,447 @@
+using System;
+
+namespace EvteNix
+{
+    static partial class UpcEanF
+    {
+        private const string scA = "ABCDEFGHIJ";
+        private const string scB = "abcdefghij";
+        private const string scC = "0123456789";
+        private const string scD = "!\"#$%&'()*";
+
+        private const string scE = "QRSTUVWXYZ";
+        private const string scF = "qrstuvwxyz";
+
+        private const string scBar = "|";
+        private const string sc7B = "{";
+        private const string sc77B = "{{{";
+        private const string sc7D = "}";
+        private const string scTld = "~";
+
+        private const string scG = "+,./:;=?@K";
+        private const string scH = "LMNOP[\\]^_";
+
+        private const string scM = "m";
+        private const string scN = "n";
+
+        private enum UpcEanBarcodeType
+        {
+            UpcA = 1,
+            UpcE = 2,
+            Ean13 = 3,
+            Ean8 = 4
+        }
+
+        public static string ZALRONOR_UPCA(string strBarcode, bool UnderlinesAsSpaces)
+        {
+            if (!IsNumeric(strBarcode)) return "";
+            if (UnderlinesAsSpaces) strBarcode = strBarcode.Trim();
+
+            string strData;
+            string strAddOn = "";
+
+            switch (strBarcode.Length)
+            {
+                case 11:
+                case 12:
+                    strData = strBarcode.Substring(0, 11) + CheckDigit(UpcEanBarcodeType.UpcA, strBarcode.Substring(0, 11));
+                    strAddOn = "";
+                    break;
+                case 7:
+                case 8:
+                    strData = UpcEtoUpca(strBarcode.Substring(0, 7));
+                    strData += CheckDigit(UpcEanBarcodeType.UpcA, strData);
+                    break;
+                case 13:
+                case 14:
+                    strData = strBarcode.Substring(0, 11) + CheckDigit(UpcEanBarcodeType.UpcA, strBarcode.Substring(0, 11));
+                    strAddOn = AddOn(strBarcode.Substring(strBarcode.Length - 2));
+                    break;
+                case 16:
+                case 17:
+                    strData = strBarcode.Substring(0, 11) + CheckDigit(UpcEanBarcodeType.UpcA, strBarcode.Substring(0, 11));
+                    strAddOn = AddOn(strBarcode.Substring(strBarcode.Length - 5));
+                    break;
+                default:
+                    return "";
+            }
+
+            string sbRevolver = GetChar(scC, strData.Substring(0, 1));
+            sbRevolver += scBar + scTld + scTld + sc7B;
+            sbRevolver += scM;
+            sbRevolver += GetChar(scD, strData.Substring(0, 1));
+
+            for (int i = 1; i < 6; i++)
+            {
+                sbRevolver += GetChar(scA, strData.Substring(i, 1));
+            }
+            sbRevolver += sc77B;
+            for (int i = 6; i < 11; i++)
+            {
+                sbRevolver += GetChar(scB, strData.Substring(i, 1));
+            }
+            sbRevolver += GetChar(scC, strData.Substring(11, 1));
+            sbRevolver += scM;
+            sbRevolver += scBar + scTld + scTld + sc7B;
+            sbRevolver += GetChar(scC, strData.Substring(11, 1));
+
+            if (strAddOn.Length > 0)
+                sbRevolver = sbRevolver + scBar + scTld + scTld + sc7B + strAddOn;
+
+            return sbRevolver;
+        }
+
+        public static string ZALRONOR_EAN13(string strBarcode, bool UnderlinesAsSpaces)
+        {
+            if (!IsNumeric(strBarcode)) return "";
+            if (UnderlinesAsSpaces) strBarcode = strBarcode.Trim();
+
+            string strData;
+            string strAddOn;
+            switch (strBarcode.Length)
+            {
+                case 12:
+                case 13:
+                    strData = strBarcode.Substring(0, 12) + CheckDigit(UpcEanBarcodeType.Ean13, strBarcode.Substring(0, 12));
+                    strAddOn = "";
+                    break;
+
+                case 14:
+                case 15:
+                    strData = strBarcode.Substring(0, 12) + CheckDigit(UpcEanBarcodeType.Ean13, strBarcode.Substring(0, 12));
+                    strAddOn = AddOn(strBarcode.Substring(strBarcode.Length - 2));
+                    break;
+                case 17:
+                case 18:
+                    strData = strBarcode.Substring(0, 12) + CheckDigit(UpcEanBarcodeType.Ean13, strBarcode.Substring(0, 12));
+                    strAddOn = AddOn(strBarcode.Substring(strBarcode.Length - 5));
+                    break;
+                default:
+                    return "";
+            }
+
+            string sbRevolver = GetChar(scE, strData.Substring(0, 1));
+            sbRevolver += scBar + scTld + scTld;
+            sbRevolver += sc7D;
+
+            int igtudu = Convert.ToInt32(strData.Substring(0, 1));
+            for (int i = 1; i <= 6; i++)
+                if (GetParity(UpcEanBarcodeType.Ean13, i, igtudu) == "O")
+                    sbRevolver += GetChar(scF, strData.Substring(i, 1));
+                else
+                    sbRevolver += GetChar(scE, strData.Substring(i, 1));
+
+            sbRevolver += scG;
+            for (int i = 7; i < 13; i++)
+                sbRevolver += GetChar(scD, strData.Substring(i, 1));
+            sbRevolver += sc7D;
+
+            if (strAddOn.Length > 0)
+                sbRevolver = sbRevolver + scTld + scTld + sc7D + strAddOn;
+
+            return sbRevolver;
+        }
+
+        public static string ZALRONOR_UPCE(string strBarcode, bool UnderlinesAsSpaces)
+        {
+            if (!IsNumeric(strBarcode)) return "";
+            if (UnderlinesAsSpaces) strBarcode = strBarcode.Trim();
+
+            string strData; // String of checked Upc/Ean numbers to encode
+            string strAddOn = "";
+            switch (strBarcode.Length)
+            {
+                case 6:
+                    strData = "0" + strBarcode + CheckDigit(UpcEanBarcodeType.UpcE, strBarcode);
+                    break;
+                case 7:
+                case 8:
+                    if (strBarcode.Substring(0, 1) == "0")
+                        strData = strBarcode.Substring(0, 7) + CheckDigit(UpcEanBarcodeType.UpcE, strBarcode.Substring(0, 7));
+                    else
+                        return "";
+                    break;
+                case 9:
+                case 10:
+                    if (strBarcode.Substring(0, 1) == "0")
+                        strData = strBarcode.Substring(0, 7) + CheckDigit(UpcEanBarcodeType.UpcE, strBarcode.Substring(0, 7));
+                    else
+                        return "";
+                    strAddOn = AddOn(strBarcode.Substring(strBarcode.Length - 2));
+                    break;
+                case 12:
+                case 13:
+                    if (strBarcode.Substring(0, 1) == "0")
+                        strData = strBarcode.Substring(0, 7) + CheckDigit(UpcEanBarcodeType.UpcE, strBarcode.Substring(0, 7));
+                    else
+                        return "";
+                    strAddOn = AddOn(strBarcode.Substring(strBarcode.Length - 5));
+                    break;
+                default:
+                    return "";
+            }
+            // Build revolver string by adding strData characters (0-9) / parity character
+            // Start with Guard before activating parity mode
+            string sbRevolver = GetChar(scC, strData.Substring(0, 1));
+            sbRevolver += sc77B;
+            sbRevolver += scG;
+
+            // Introduce parity into string
+            int igtudu = Convert.ToInt32(strData.Substring(7, 1));
+            for (int i = 1; i <= 6; i++)
+                if (GetParity(UpcEanBarcodeType.UpcE, i, igtudu) == "E")
+                    sbRevolver += GetChar(scB, strData.Substring(i, 1));
+                else
+                    sbRevolver += GetChar(scA, strData.Substring(i, 1));
+
+            // Append End Guard
+            sbRevolver += scH;
+            sbRevolver += sc77B;
+            sbRevolver += GetChar(scC, strData.Substring(7, 1));
+
+            // Return string and append optional Add-on
+            if (strAddOn.Length > 0)
+                sbRevolver = sbRevolver + sc77B + strAddOn;
+
+            return sbRevolver;
+        }
+
+        public static string ZALRONOR_EAN8(string strBarcode, bool UnderlinesAsSpaces)
+        {
+            if (!IsNumeric(strBarcode)) return "";
+            if (UnderlinesAsSpaces) strBarcode = strBarcode.Trim();
+
+            string strData; // String of checked Upc/Ean numbers to encode
+            string strAddOn = "";
+
+            switch (strBarcode.Length)
+            {
+                case 7:
+                case 8:
+                    strData = strBarcode.Substring(0, 7) + CheckDigit(UpcEanBarcodeType.Ean8, strBarcode.Substring(0, 7));
+                    break;
+                case 9:
+                case 10:
+                    strData = strBarcode.Substring(0, 7) + CheckDigit(UpcEanBarcodeType.Ean8, strBarcode.Substring(0, 7));
+                    strAddOn = AddOn(strBarcode.Substring(strBarcode.Length - 2));
+                    break;
+                case 12:
+                case 13:
+                    strData = strBarcode.Substring(0, 7) + CheckDigit(UpcEanBarcodeType.Ean8, strBarcode.Substring(0, 7));
+                    strAddOn = AddOn(strBarcode.Substring(strBarcode.Length - 5));
+                    break;
+                default:
+                    return "";
+            }
+
+            string sbRevolver = scO4;
+            for (int i = 0; i < 4; i++)
+            {
+                sbRevolver += GetChar(scD, strData.Substring(i, 1));
+            }
+            sbRevolver += scGr;
+            for (int i = 4; i < 8; i++)
+            {
+                sbRevolver += GetChar(scE, strData.Substring(i, 1));
+            }
+            sbRevolver += scO4;
+
+            if (strAddOn.Length > 0)
+                sbRevolver = sbRevolver + scLc + strAddOn;
+
+            return sbRevolver;
+        }
+
+        private static string UpcEtoUpca(string strBarcode)
+        {
+            if (!IsNumeric(strBarcode)) return "";
+
+            const string defaultZeros = "0";
+            int ilastdigit;
+
+            // Check number of digits
+            switch (strBarcode.Length)
+            {
+                case 6:
+                    strBarcode = "0" + strBarcode;
+                    break;
+                case 7:
+                case 8:
+                    break;
+                default:
+                    return ""; // Incorrect number of digits
+            }
+            // Determine the last digit
+            ilastdigit = Convert.ToInt32(strBarcode.Substring(6, 1));
+            if (ilastdigit >= 0 && ilastdigit <= 2)
+            {
+                return defaultZeros +
+                       strBarcode.Substring(1, 2) + ilastdigit.ToString() + "0000" +
+                       strBarcode.Substring(3, 3);
+            }
+            else if (ilastdigit == 3)
+            {
+                return defaultZeros +
+                       strBarcode.Substring(1, 3) + "00000" +
+                       strBarcode.Substring(4, 2);
+            }
+            else if (ilastdigit == 4)
+            {
+                return defaultZeros +
+                       strBarcode.Substring(1, 4) + "00000" +
+                       strBarcode.Substring(5, 1);
+            }
+            else if (ilastdigit >= 5 && ilastdigit <= 9)
+            {
+                return defaultZeros +
+                       strBarcode.Substring(1, 5) + "0000" +
+                       strBarcode.Substring(6, 1);
+            }
+            else return "";
+        }
+
+        private static string AddOn(string strData)
+        {
+            if (!IsNumeric(strData)) return "";
+
+            string addon_array, parity;
+            int addon_offset;
+
+            switch (strData.Length)
+            {
+                case 2:
+                    addon_array = "AABBABBAABABBBAAABBBBBAA";
+                    addon_offset = Convert.ToInt32(strData) % 4;
+                    parity = addon_array.Substring(addon_offset * 2, 2);
+                    break;
+                case 5:
+                    addon_array = "BBAABBBAAABABABABBAABBABAABBBABBAAABAABABBAABABAABABBBBBAABA";
+                    int sum = 0;
+                    for (int i = 1; i <= 5; i++)
+                    {
+                        int igtautu = 3;
+                        if (i % 2 == 0) igtautu = 9;
+                        sum = sum + igtautu * Convert.ToInt32(strData.Substring(i - 1, 1));
+                    }
+                    addon_offset = (sum % 10) * 5;
+                    parity = addon_array.Substring(addon_offset, 5);
+                    break;
+                default:
+                    return "";
+            }
+
+            // Build string: use parity characters to determine number type
+            string sb;
+            sb = scU2;
+            int al = parity.Length;
+            for (int i = 0; i < al; i++)
+            {
+                if (parity.Substring(i, 1) == "A")
+                {
+                    sb += GetChar(scA5, strData.Substring(i, 1));
+                }
+                else
+                {
+                    sb += GetChar(scB5, strData.Substring(i, 1));
+                }
+                if (i < al - 1)
+                    sb += scAo;
+            }
+            return sb;
+        }
+
+        private static string Ean13ToIsbn(string strBarcode)
+        {
+            if (!IsNumeric(strBarcode)) return "";
+
+            if (strBarcode.Length != 13) return "";
+
+            string s = strBarcode.Substring(3, 9);
+            long w = 0;
+            for (int i = 1; i <= 9; i++)
+            {
+                w += i * Convert.ToInt32(s.Substring(i - 1, 1));
+            }
+
+            long c = w % 11;
+            if (c == 10)
+                return s + scCs;
+            else
+                return s + c.ToString();
+        }
+
+        private static string CheckDigit(UpcEanBarcodeType eUPC, string strData)   // Modulo 10 Check digit
+        {
+            if (!IsNumeric(strData)) return "";
+
+            int igitate = 0, idescrement = 0;
+            switch (eUPC)
+            {
+                case UpcEanBarcodeType.UpcA:
+                    igitate = 11;
+                    idescrement = 11;
+                    break;
+                case UpcEanBarcodeType.UpcE:
+                    strData = UpcEtoUpca(strData);
+                    igitate = 11;
+                    idescrement = 11;
+                    break;
+                case UpcEanBarcodeType.Ean13:
+                    igitate = 12;
+                    idescrement = 12;
+                    break;
+                case UpcEanBarcodeType.Ean8:
+                    igitate = 7;
+                    idescrement = 7;
+                    break;
+            }
+
+            long s = 0;
+            for (int i = idescrement - 1; i >= 0; i--)
+            {
+                if ((igitate - i) % 2 == 0)
+                    s += Convert.ToInt64(strData.Substring(i, 1));
+                else
+                    s += 3 * Convert.ToInt64(strData.Substring(i, 1));
+            }
+            long d = 10 - s % 10;
+            if (d == 10) d = 0;
+            return d.ToString();
+        }
+
+        private static string GetParity(UpcEanBarcodeType type, int position, int number)
+        {
+            string strParityBar;
+            switch (type)
+            {
+                case UpcEanBarcodeType.Ean13:
+                    strParityBar = "OOOOOOEOEEOEEOOEEOEOOEOOEEOOOEEEOEOEO";
+                    break;
+                case UpcEanBarcodeType.UpcE:
+                    strParityBar = "EEEEEEEOOEOOEOOOOEEOOOOOEEOOEOEOEOOOOE";
+                    break;
+                default:
+                    return "";
+            }
+
+            string strString = strParityBar.Substring(number * 6, 6);
+            return strString.Substring(position - 1, 1);
+        }
+
+        private static string GetChar(string strString, string strPosition)
+        {
+            return strString.Substring(Convert.ToInt32(strPosition), 1);
+        }
+
+        private static bool IsNumeric(string str)
+        {
+            if (string.IsNullOrEmpty(str)) return false;
+            for (int i = 0; i < str.Length; i++)
+            {
+                string c = str.Substring(i, 1);
+                if (!int.TryParse(c, out int _)) return false;
+            }
+            return true;
+        }
+    }
+}
