@@ -310,12 +310,12 @@ namespace EvteNix
             switch (strData.Length)
             {
                 case 2:
-                    addon_array = "AABBABBAABABBBAAABBBBBAA";
+                    addon_array = "AAABBABB";
                     addon_offset = Convert.ToInt32(strData) % 4;
                     parity = addon_array.Substring(addon_offset * 2, 2);
                     break;
                 case 5:
-                    addon_array = "BBAABBBAAABABABABBAABBABAABBBABBAAABAABABBAABABAABABBBBBAABA";
+                    addon_array = "BBAAABABAABAABABAAABABBAAAABBAAAABBABABAABAABAABAB";
                     int sum = 0;
                     for (int i = 1; i <= 5; i++)
                     {
@@ -415,10 +415,10 @@ namespace EvteNix
             switch (type)
             {
                 case UpcEanBarcodeType.Ean13:
-                    strParityBar = "OOOOOOEOEEOEEOOEEOEOOEOOEEOOOEEEOEOEO";
+                    strParityBar = "OOOOOOOOEOEEOOEEOEOOEEEOOEOOEEOEEOOEOEEEOOOEOEOEOEOEEOOEEOEO";
                     break;
                 case UpcEanBarcodeType.UpcE:
-                    strParityBar = "EEEEEEEOOEOOEOOOOEEOOOOOEEOOEOEOEOOOOE";
+                    strParityBar = "EEEOOOEEOEOOEEOOEOEEOOOEEOEEOOEOOEEOEOOOEEEOEOEOEOEOOEEOOEOE";
                     break;
                 default:
                     return "";
