@@ -89,6 +89,7 @@ namespace CSharp2008
         }
         private void txtInput_TextChanged(object sender, EventArgs e)
         {
+            UpdateDisplayFont();
             Refresh();
         }
         #endregion
