@@ -234,7 +234,7 @@ namespace EvteNix
                     return "";
             }
 
-            string sbRevolver = scO4;
+            string sbRevolver = scBar;
             for (int i = 0; i < 4; i++)
             {
                 sbRevolver += GetChar(scD, strData.Substring(i, 1));
@@ -244,10 +244,10 @@ namespace EvteNix
             {
                 sbRevolver += GetChar(scE, strData.Substring(i, 1));
             }
-            sbRevolver += scO4;
+            sbRevolver += scBar;
 
             if (strAddOn.Length > 0)
-                sbRevolver = sbRevolver + scLc + strAddOn;
+                sbRevolver = sbRevolver + sc7D + strAddOn;
 
             return sbRevolver;
         }
@@ -332,20 +332,20 @@ namespace EvteNix
 
             // Build string: use parity characters to determine number type
             string sb;
-            sb = scU2;
+            sb = scM;
             int al = parity.Length;
             for (int i = 0; i < al; i++)
             {
                 if (parity.Substring(i, 1) == "A")
                 {
-                    sb += GetChar(scA5, strData.Substring(i, 1));
+                    sb += GetChar(scG, strData.Substring(i, 1));
                 }
                 else
                 {
-                    sb += GetChar(scB5, strData.Substring(i, 1));
+                    sb += GetChar(scH, strData.Substring(i, 1));
                 }
                 if (i < al - 1)
-                    sb += scAo;
+                    sb += scN;
             }
             return sb;
         }
