@@ -20,7 +20,8 @@ namespace EvteNixExample
 
             IUpcEanFonts fonts = new UpcEanFonts();
             string digits = args[0];
-            Console.WriteLine(fonts.UPCA(digits));
+            string upca = fonts.UPCA(digits);
+            Console.WriteLine(upca);
             Console.WriteLine(fonts.UPCE(digits));
             Console.WriteLine(fonts.EAN13(digits));
             Console.WriteLine(fonts.EAN8(digits));
@@ -29,7 +30,7 @@ namespace EvteNixExample
             if (args.Length > 2)
             {
                 // ToImageBytes gives null when the UPC-A string is empty.
-                byte[] image = fonts.ToImageBytes(fonts.UPCA(digits), args[1]);
+                byte[] image = fonts.ToImageBytes(upca, args[1]);
                 if (image != null) File.WriteAllBytes(args[2], image);
             }
             return 0;
