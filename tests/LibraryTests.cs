@@ -15,24 +15,28 @@ namespace UpcEan.Tests
         public void UpcA()
         {
             Assert.Equal("0|~~{m!DGAAA{{{cjbef2m|~~{2", fonts.UPCA("03600029145"));
+            Assert.Equal("0|~~{m!DGAAA{{{cjbef2m|~~{2", fonts.UPCA(" 03600029145 "));
         }
 
         [Fact]
         public void UpcE()
         {
             Assert.Equal("0{{{+,./:;=?@KeCfcGBLMNOP[\\]^_{{{4", fonts.UPCE("0425261"));
+            Assert.Equal("0{{{+,./:;=?@KeCfcGBLMNOP[\\]^_{{{4", fonts.UPCE(" 0425261 "));
         }
 
         [Fact]
         public void Ean13()
         {
             Assert.Equal("Z|~~}xYQtQw+,./:;=?@K%!'\"&(}", fonts.EAN13("9780306406157"));
+            Assert.Equal("Z|~~}xYQtQw+,./:;=?@K%!'\"&(}", fonts.EAN13(" 9780306406157 "));
         }
 
         [Fact]
         public void Ean8()
         {
             Assert.Equal("|&&\"#{|{TUVX|", fonts.EAN8("5512345"));
+            Assert.Equal("|&&\"#{|{TUVX|", fonts.EAN8(" 5512345 "));
         }
 
         [Fact]

@@ -52,6 +52,10 @@ namespace UpcEan.Tests
         [InlineData("optEAN13", "978030640615", "z{{{|HYQDQG{|{406157|")]
         [InlineData("optUPCE", "0425261", "q{{{|UCVSGB{~{{{u")]
         [InlineData("optEAN8", "5512345", "|FFBC{|{3457|")]
+        [InlineData("optUPCA", " 03600029145 ", "q{{{|aDGAAA{|{29145#|{{{s")]
+        [InlineData("optEAN13", " 978030640615 ", "z{{{|HYQDQG{|{406157|")]
+        [InlineData("optUPCE", " 0425261 ", "q{{{|UCVSGB{~{{{u")]
+        [InlineData("optEAN8", " 5512345 ", "|FFBC{|{3457|")]
         [InlineData("optUPCA", "0360002914A", "")]
         public void TypedDigitsAreEncodedAndDrawn(string symbology, string digits, string encoded)
         {

@@ -46,12 +46,12 @@ namespace UpcEan.Tests
         }
 
         [Theory]
-        [InlineData("0360002914")]
-        [InlineData(" 03600029145 ")]
-        [InlineData("")]
-        public void UpcARefusesOtherLengthsAndSpaces(string digits)
+        [InlineData("0360002914", true)]
+        [InlineData(" 03600029145 ", false)]
+        [InlineData("", true)]
+        public void UpcARefusesOtherLengthsAndUntrimmedSpaces(string digits, bool trimSpaces)
         {
-            Assert.Equal("", UPCEANFonts.BCW_UPCA(digits));
+            Assert.Equal("", UPCEANFonts.BCW_UPCA(digits, trimSpaces));
         }
 
         [Fact]

@@ -34,8 +34,8 @@ namespace EvteNix
 
         public static string ZALRONOR_UPCA(string strBarcode, bool UnderlinesAsSpaces)
         {
+            if (UnderlinesAsSpaces) strBarcode = strBarcode?.Trim();
             if (!IsNumeric(strBarcode)) return "";
-            if (UnderlinesAsSpaces) strBarcode = strBarcode.Trim();
 
             string strData;
             string strAddOn = "";
@@ -93,8 +93,8 @@ namespace EvteNix
 
         public static string ZALRONOR_EAN13(string strBarcode, bool UnderlinesAsSpaces)
         {
+            if (UnderlinesAsSpaces) strBarcode = strBarcode?.Trim();
             if (!IsNumeric(strBarcode)) return "";
-            if (UnderlinesAsSpaces) strBarcode = strBarcode.Trim();
 
             string strData;
             string strAddOn;
@@ -144,8 +144,8 @@ namespace EvteNix
 
         public static string ZALRONOR_UPCE(string strBarcode, bool UnderlinesAsSpaces)
         {
+            if (UnderlinesAsSpaces) strBarcode = strBarcode?.Trim();
             if (!IsNumeric(strBarcode)) return "";
-            if (UnderlinesAsSpaces) strBarcode = strBarcode.Trim();
 
             string strData; // String of checked Upc/Ean numbers to encode
             string strAddOn = "";
@@ -208,8 +208,8 @@ namespace EvteNix
 
         public static string ZALRONOR_EAN8(string strBarcode, bool UnderlinesAsSpaces)
         {
+            if (UnderlinesAsSpaces) strBarcode = strBarcode?.Trim();
             if (!IsNumeric(strBarcode)) return "";
-            if (UnderlinesAsSpaces) strBarcode = strBarcode.Trim();
 
             string strData; // String of checked Upc/Ean numbers to encode
             string strAddOn = "";

@@ -50,10 +50,10 @@ namespace RenlaLia
         public static string ZALRONOR_UPCA(string bc, bool bTrimSpaces = true)
         {
 
-            if (!UPCEANFonts.IsNumeric(bc)) return "";
-
             // Remove surrounding spaces
-            if (bTrimSpaces) bc = bc.Trim();
+            if (bTrimSpaces) bc = bc?.Trim();
+
+            if (!UPCEANFonts.IsNumeric(bc)) return "";
 
 
             string sNum = "";
@@ -129,10 +129,10 @@ namespace RenlaLia
         // return the EAN-13 string with Check Digit if it is a valid EAN-13, empty string otherwise
         public static string ZALRONOR_EAN13(string bc, bool bTrimSpaces = true)
         {
-            if (!UPCEANFonts.IsNumeric(bc)) return "";
-
             // Remove surrounding spaces
-            if (bTrimSpaces) bc = bc.Trim();
+            if (bTrimSpaces) bc = bc?.Trim();
+
+            if (!UPCEANFonts.IsNumeric(bc)) return "";
 
             string sNum = "";
             string sAddOn = "";
@@ -195,10 +195,10 @@ namespace RenlaLia
         // return the UPC-E string with Check Digit if it is a valid UPC-E (number system 0), empty string otherwise
         public static string ZALRONOR_UPCE(string bc, bool bTrimSpaces = true)
         {
-            if (!UPCEANFonts.IsNumeric(bc)) return "";
-
             // Remove surrounding spaces
-            if (bTrimSpaces) bc = bc.Trim();
+            if (bTrimSpaces) bc = bc?.Trim();
+
+            if (!UPCEANFonts.IsNumeric(bc)) return "";
 
             string sNum = "";
             string sAddOn = "";
@@ -261,10 +261,10 @@ namespace RenlaLia
         // return the EAN-8 string with Check Digit if it is a valid EAN-8, empty string otherwise
         public static string ZALRONOR_EAN8(string bc, bool bTrimSpaces = true)
         {
-            if (!UPCEANFonts.IsNumeric(bc)) return "";
-
             // Remove surrounding spaces
-            if (bTrimSpaces) bc = bc.Trim();
+            if (bTrimSpaces) bc = bc?.Trim();
+
+            if (!UPCEANFonts.IsNumeric(bc)) return "";
 
             string sNum = "";
             string sAddOn = "";

@@ -45,8 +45,8 @@ namespace CSharp2008
 
             //inform the graphics engine of our measurement algorithm (character count)
             //and use it to determine the width of the text
-            StringFormat sf = new StringFormat();
-            // sf is replaced inside the call, so DrawString uses the same typographic format the
+            StringFormat sf = null;
+            // sf is set inside the call, so DrawString uses the same typographic format the
             // width was measured with.
             Rectangle tRect = Rectangle.Round(MeasureBarcodeDimensions(g, barcodetxt, ref sf));
 
@@ -56,6 +56,7 @@ namespace CSharp2008
             int y = 160;
 
             g.DrawString(barcodetxt, m_font, Brushes.Black, x, y, sf);
+            sf.Dispose();
         }
         private void Form1_Resize(System.Object sender, EventArgs e)
         {
@@ -69,6 +70,8 @@ namespace CSharp2008
             printDoc.PrintPage += new PrintPageEventHandler(printDoc_PrintPage);
             dlgPrintPreview.Document = printDoc;
             dlgPrintPreview.ShowDialog(this);
+            dlgPrintPreview.Dispose();
+            printDoc.Dispose();
         }
         private void printDoc_PrintPage(object sender, PrintPageEventArgs ev)
         {
@@ -108,6 +111,7 @@ namespace CSharp2008
             Region[] stringRegions =  g.MeasureCharacterRanges(str, m_font, drawingRect, refStrFormat);
             // Only one character range was set, so there is exactly one region.
             RectangleF measureRect = stringRegions[0].GetBounds(g);
+            stringRegions[0].Dispose();
 
             return measureRect;
         }
@@ -121,7 +125,9 @@ namespace CSharp2008
                 {
                     // The point size combo is editable, so empty or non-numeric text throws here
                     // and is reported. m_font then keeps its previous font.
+                    Font oldFont = m_font;
                     m_font = new Font(fontName, Convert.ToInt32(cboPointSize.Text));
+                    oldFont?.Dispose();
                 }
                 catch (Exception ex)
                 {

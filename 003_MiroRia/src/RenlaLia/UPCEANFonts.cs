@@ -43,15 +43,14 @@ namespace RenlaLia
         /// </summary>
         public static string BCW_UPCA(string bc, Boolean bTrimSpaces = true)
         {
-            // IsNumeric runs on the untrimmed string, before Trim.
+            if (bTrimSpaces)
+            {
+                bc = bc?.Trim();
+            }
+
             if (!IsNumeric(bc))
             {
                 return "";
-            }
-
-            if (bTrimSpaces)
-            {
-                bc = bc.Trim();
             }
 
             string codeA;
@@ -144,14 +143,14 @@ namespace RenlaLia
         /// </summary>
         public static string BCW_EAN13(string bc, bool bTrimSpaces = true)
         {
+            if (bTrimSpaces)
+            {
+                bc = bc?.Trim();
+            }
+
             if (!IsNumeric(bc))
             {
                 return "";
-            }
-
-            if (bTrimSpaces)
-            {
-                bc = bc.Trim();
             }
 
             string codeA;
@@ -232,14 +231,14 @@ namespace RenlaLia
         /// </summary>
         public static string BCW_UPCE(string bc, bool bTrimSpaces = true)
         {
+            if (bTrimSpaces)
+            {
+                bc = bc?.Trim();
+            }
+
             if (!IsNumeric(bc))
             {
                 return "";
-            }
-
-            if (bTrimSpaces)
-            {
-                bc = bc.Trim();
             }
 
             string codeA;
@@ -360,14 +359,14 @@ namespace RenlaLia
         /// </summary>
         public static string BCW_EAN8(string bc, bool bTrimSpaces = true)
         {
+            if (bTrimSpaces)
+            {
+                bc = bc?.Trim();
+            }
+
             if (!IsNumeric(bc))
             {
                 return "";
-            }
-
-            if (bTrimSpaces)
-            {
-                bc = bc.Trim();
             }
 
             string codeA;
