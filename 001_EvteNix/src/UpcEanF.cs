@@ -24,6 +24,9 @@ namespace EvteNix
         private const string scM = "m";
         private const string scN = "n";
 
+        private const string scGr = "{|{";
+        private const string scCs = "X";
+
         private enum UpcEanBarcodeType
         {
             UpcA = 1,
@@ -32,9 +35,9 @@ namespace EvteNix
             Ean8 = 4
         }
 
-        public static string ZALRONOR_UPCA(string strBarcode, bool UnderlinesAsSpaces)
+        public static string ZALRONOR_UPCA(string strBarcode, bool bTrimSpaces)
         {
-            if (UnderlinesAsSpaces) strBarcode = strBarcode?.Trim();
+            if (bTrimSpaces) strBarcode = strBarcode?.Trim();
             if (!IsNumeric(strBarcode)) return "";
 
             string strData;
@@ -66,34 +69,34 @@ namespace EvteNix
                     return "";
             }
 
-            string sbRevolver = GetChar(scC, strData.Substring(0, 1));
-            sbRevolver += scBar + scTld + scTld + sc7B;
-            sbRevolver += scM;
-            sbRevolver += GetChar(scD, strData.Substring(0, 1));
+            string strEncoded = GetChar(scC, strData.Substring(0, 1));
+            strEncoded += scBar + scTld + scTld + sc7B;
+            strEncoded += scM;
+            strEncoded += GetChar(scD, strData.Substring(0, 1));
 
             for (int i = 1; i < 6; i++)
             {
-                sbRevolver += GetChar(scA, strData.Substring(i, 1));
+                strEncoded += GetChar(scA, strData.Substring(i, 1));
             }
-            sbRevolver += sc77B;
+            strEncoded += sc77B;
             for (int i = 6; i < 11; i++)
             {
-                sbRevolver += GetChar(scB, strData.Substring(i, 1));
+                strEncoded += GetChar(scB, strData.Substring(i, 1));
             }
-            sbRevolver += GetChar(scC, strData.Substring(11, 1));
-            sbRevolver += scM;
-            sbRevolver += scBar + scTld + scTld + sc7B;
-            sbRevolver += GetChar(scC, strData.Substring(11, 1));
+            strEncoded += GetChar(scC, strData.Substring(11, 1));
+            strEncoded += scM;
+            strEncoded += scBar + scTld + scTld + sc7B;
+            strEncoded += GetChar(scC, strData.Substring(11, 1));
 
             if (strAddOn.Length > 0)
-                sbRevolver = sbRevolver + scBar + scTld + scTld + sc7B + strAddOn;
+                strEncoded = strEncoded + scBar + scTld + scTld + sc7B + strAddOn;
 
-            return sbRevolver;
+            return strEncoded;
         }
 
-        public static string ZALRONOR_EAN13(string strBarcode, bool UnderlinesAsSpaces)
+        public static string ZALRONOR_EAN13(string strBarcode, bool bTrimSpaces)
         {
-            if (UnderlinesAsSpaces) strBarcode = strBarcode?.Trim();
+            if (bTrimSpaces) strBarcode = strBarcode?.Trim();
             if (!IsNumeric(strBarcode)) return "";
 
             string strData;
@@ -120,31 +123,31 @@ namespace EvteNix
                     return "";
             }
 
-            string sbRevolver = GetChar(scE, strData.Substring(0, 1));
-            sbRevolver += scBar + scTld + scTld;
-            sbRevolver += sc7D;
+            string strEncoded = GetChar(scE, strData.Substring(0, 1));
+            strEncoded += scBar + scTld + scTld;
+            strEncoded += sc7D;
 
-            int igtudu = Convert.ToInt32(strData.Substring(0, 1));
+            int ifirstdigit = Convert.ToInt32(strData.Substring(0, 1));
             for (int i = 1; i <= 6; i++)
-                if (GetParity(UpcEanBarcodeType.Ean13, i, igtudu) == "O")
-                    sbRevolver += GetChar(scF, strData.Substring(i, 1));
+                if (GetParity(UpcEanBarcodeType.Ean13, i, ifirstdigit) == "O")
+                    strEncoded += GetChar(scF, strData.Substring(i, 1));
                 else
-                    sbRevolver += GetChar(scE, strData.Substring(i, 1));
+                    strEncoded += GetChar(scE, strData.Substring(i, 1));
 
-            sbRevolver += scG;
+            strEncoded += scG;
             for (int i = 7; i < 13; i++)
-                sbRevolver += GetChar(scD, strData.Substring(i, 1));
-            sbRevolver += sc7D;
+                strEncoded += GetChar(scD, strData.Substring(i, 1));
+            strEncoded += sc7D;
 
             if (strAddOn.Length > 0)
-                sbRevolver = sbRevolver + scTld + scTld + sc7D + strAddOn;
+                strEncoded = strEncoded + scTld + scTld + sc7D + strAddOn;
 
-            return sbRevolver;
+            return strEncoded;
         }
 
-        public static string ZALRONOR_UPCE(string strBarcode, bool UnderlinesAsSpaces)
+        public static string ZALRONOR_UPCE(string strBarcode, bool bTrimSpaces)
         {
-            if (UnderlinesAsSpaces) strBarcode = strBarcode?.Trim();
+            if (bTrimSpaces) strBarcode = strBarcode?.Trim();
             if (!IsNumeric(strBarcode)) return "";
 
             string strData; // String of checked Upc/Ean numbers to encode
@@ -182,33 +185,33 @@ namespace EvteNix
             }
             // Build revolver string by adding strData characters (0-9) / parity character
             // Start with Guard before activating parity mode
-            string sbRevolver = GetChar(scC, strData.Substring(0, 1));
-            sbRevolver += sc77B;
-            sbRevolver += scG;
+            string strEncoded = GetChar(scC, strData.Substring(0, 1));
+            strEncoded += sc77B;
+            strEncoded += scG;
 
             // Introduce parity into string
-            int igtudu = Convert.ToInt32(strData.Substring(7, 1));
+            int icheckdigit = Convert.ToInt32(strData.Substring(7, 1));
             for (int i = 1; i <= 6; i++)
-                if (GetParity(UpcEanBarcodeType.UpcE, i, igtudu) == "E")
-                    sbRevolver += GetChar(scB, strData.Substring(i, 1));
+                if (GetParity(UpcEanBarcodeType.UpcE, i, icheckdigit) == "E")
+                    strEncoded += GetChar(scB, strData.Substring(i, 1));
                 else
-                    sbRevolver += GetChar(scA, strData.Substring(i, 1));
+                    strEncoded += GetChar(scA, strData.Substring(i, 1));
 
             // Append End Guard
-            sbRevolver += scH;
-            sbRevolver += sc77B;
-            sbRevolver += GetChar(scC, strData.Substring(7, 1));
+            strEncoded += scH;
+            strEncoded += sc77B;
+            strEncoded += GetChar(scC, strData.Substring(7, 1));
 
             // Return string and append optional Add-on
             if (strAddOn.Length > 0)
-                sbRevolver = sbRevolver + sc77B + strAddOn;
+                strEncoded = strEncoded + sc77B + strAddOn;
 
-            return sbRevolver;
+            return strEncoded;
         }
 
-        public static string ZALRONOR_EAN8(string strBarcode, bool UnderlinesAsSpaces)
+        public static string ZALRONOR_EAN8(string strBarcode, bool bTrimSpaces)
         {
-            if (UnderlinesAsSpaces) strBarcode = strBarcode?.Trim();
+            if (bTrimSpaces) strBarcode = strBarcode?.Trim();
             if (!IsNumeric(strBarcode)) return "";
 
             string strData; // String of checked Upc/Ean numbers to encode
@@ -234,29 +237,29 @@ namespace EvteNix
                     return "";
             }
 
-            string sbRevolver = scBar;
+            string strEncoded = scBar;
             for (int i = 0; i < 4; i++)
             {
-                sbRevolver += GetChar(scD, strData.Substring(i, 1));
+                strEncoded += GetChar(scD, strData.Substring(i, 1));
             }
-            sbRevolver += scGr;
+            strEncoded += scGr;
             for (int i = 4; i < 8; i++)
             {
-                sbRevolver += GetChar(scE, strData.Substring(i, 1));
+                strEncoded += GetChar(scE, strData.Substring(i, 1));
             }
-            sbRevolver += scBar;
+            strEncoded += scBar;
 
             if (strAddOn.Length > 0)
-                sbRevolver = sbRevolver + sc7D + strAddOn;
+                strEncoded = strEncoded + sc7D + strAddOn;
 
-            return sbRevolver;
+            return strEncoded;
         }
 
         private static string UpcEtoUpca(string strBarcode)
         {
             if (!IsNumeric(strBarcode)) return "";
 
-            const string defaultZeros = "0";
+            const string numberSystem = "0";
             int ilastdigit;
 
             // Check number of digits
@@ -275,25 +278,25 @@ namespace EvteNix
             ilastdigit = Convert.ToInt32(strBarcode.Substring(6, 1));
             if (ilastdigit >= 0 && ilastdigit <= 2)
             {
-                return defaultZeros +
+                return numberSystem +
                        strBarcode.Substring(1, 2) + ilastdigit.ToString() + "0000" +
                        strBarcode.Substring(3, 3);
             }
             else if (ilastdigit == 3)
             {
-                return defaultZeros +
+                return numberSystem +
                        strBarcode.Substring(1, 3) + "00000" +
                        strBarcode.Substring(4, 2);
             }
             else if (ilastdigit == 4)
             {
-                return defaultZeros +
+                return numberSystem +
                        strBarcode.Substring(1, 4) + "00000" +
                        strBarcode.Substring(5, 1);
             }
             else if (ilastdigit >= 5 && ilastdigit <= 9)
             {
-                return defaultZeros +
+                return numberSystem +
                        strBarcode.Substring(1, 5) + "0000" +
                        strBarcode.Substring(6, 1);
             }
@@ -319,9 +322,9 @@ namespace EvteNix
                     int sum = 0;
                     for (int i = 1; i <= 5; i++)
                     {
-                        int igtautu = 3;
-                        if (i % 2 == 0) igtautu = 9;
-                        sum = sum + igtautu * Convert.ToInt32(strData.Substring(i - 1, 1));
+                        int iweight = 3;
+                        if (i % 2 == 0) iweight = 9;
+                        sum = sum + iweight * Convert.ToInt32(strData.Substring(i - 1, 1));
                     }
                     addon_offset = (sum % 10) * 5;
                     parity = addon_array.Substring(addon_offset, 5);
@@ -374,32 +377,28 @@ namespace EvteNix
         {
             if (!IsNumeric(strData)) return "";
 
-            int igitate = 0, idescrement = 0;
+            int ilength = 0;
             switch (eUPC)
             {
                 case UpcEanBarcodeType.UpcA:
-                    igitate = 11;
-                    idescrement = 11;
+                    ilength = 11;
                     break;
                 case UpcEanBarcodeType.UpcE:
                     strData = UpcEtoUpca(strData);
-                    igitate = 11;
-                    idescrement = 11;
+                    ilength = 11;
                     break;
                 case UpcEanBarcodeType.Ean13:
-                    igitate = 12;
-                    idescrement = 12;
+                    ilength = 12;
                     break;
                 case UpcEanBarcodeType.Ean8:
-                    igitate = 7;
-                    idescrement = 7;
+                    ilength = 7;
                     break;
             }
 
             long s = 0;
-            for (int i = idescrement - 1; i >= 0; i--)
+            for (int i = ilength - 1; i >= 0; i--)
             {
-                if ((igitate - i) % 2 == 0)
+                if ((ilength - i) % 2 == 0)
                     s += Convert.ToInt64(strData.Substring(i, 1));
                 else
                     s += 3 * Convert.ToInt64(strData.Substring(i, 1));
@@ -424,13 +423,13 @@ namespace EvteNix
                     return "";
             }
 
-            string strString = strParityBar.Substring(number * 6, 6);
-            return strString.Substring(position - 1, 1);
+            string strRow = strParityBar.Substring(number * 6, 6);
+            return strRow.Substring(position - 1, 1);
         }
 
-        private static string GetChar(string strString, string strPosition)
+        private static string GetChar(string strCharset, string strPosition)
         {
-            return strString.Substring(Convert.ToInt32(strPosition), 1);
+            return strCharset.Substring(Convert.ToInt32(strPosition), 1);
         }
 
         private static bool IsNumeric(string str)

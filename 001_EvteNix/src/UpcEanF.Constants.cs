@@ -1,8 +1,0 @@
-namespace EvteNix
-{
-    static partial class UpcEanF
-    {
-        private const string scGr = "{|{";
-        private const string scCs = "X";
-    }
-}
