@@ -1,5 +1,3 @@
-#pragma warning disable 0219
-
 using System;
 
 namespace RenlaLia
@@ -340,8 +338,7 @@ namespace RenlaLia
                     code = code + GetChar(charsetB, codeA.Substring(i, 1));
                 }
             }
-            // Same characters as SPACE followed by TRIPLE_BAR.
-            code = code + "{~";
+            code = code + SPACE + TRIPLE_BAR;
             code = code + THREE_SPACES;
             code = code + GetChar(digitsOnly, codeA.Substring(7, 1));
 
@@ -455,22 +452,22 @@ namespace RenlaLia
 
             // The character at index 6 selects the expansion: 0-2 inserts it after two digits, 3
             // and 4 shift the zero run, and 5-9 keep it last.
-            int check_digit = Convert.ToInt32(s.Substring(6, 1));
+            int nLastDigit = Convert.ToInt32(s.Substring(6, 1));
 
             string result = "";
-            if (check_digit >= 0 && check_digit <= 2)
+            if (nLastDigit >= 0 && nLastDigit <= 2)
             {
-                result = NumSys + s.Substring(1, 2) + check_digit + "0000" + s.Substring(3, 3);
+                result = NumSys + s.Substring(1, 2) + nLastDigit + "0000" + s.Substring(3, 3);
             }
-            else if (check_digit == 3)
+            else if (nLastDigit == 3)
             {
                 result = NumSys + s.Substring(1, 3) + "00000" + s.Substring(4, 2);
             }
-            else if (check_digit == 4)
+            else if (nLastDigit == 4)
             {
                 result = NumSys + s.Substring(1, 4) + "00000" + s.Substring(5, 1);
             }
-            else if (check_digit >= 5 && check_digit <= 9)
+            else if (nLastDigit >= 5 && nLastDigit <= 9)
             {
                 result = NumSys + s.Substring(1, 5) + "0000" + s.Substring(6, 1);
             }
@@ -531,7 +528,7 @@ namespace RenlaLia
 
             string result = LEFT_GUARD;
 
-            for (int i = 0, loopTo = patt.Length; i < loopTo; i++)
+            for (int i = 0; i < patt.Length; i++)
             {
                 if (patt.Substring(i, 1) == "A")
                 {
@@ -568,13 +565,13 @@ namespace RenlaLia
                 return "";
             }
             string c_only = c.Substring(3, 9);
-            long check_digit = 0;
+            long sum = 0;
             for (int i = 1; i <= 9; i++)
             {
-                check_digit = check_digit + (i * Convert.ToInt32(c_only.Substring(i - 1, 1)));
+                sum = sum + (i * Convert.ToInt32(c_only.Substring(i - 1, 1)));
             }
 
-            long result = check_digit % 11;
+            long result = sum % 11;
 
             if (result == 10)
             {
@@ -618,22 +615,22 @@ namespace RenlaLia
                     break;
             }
 
-            long sum1 = 0;
+            long sum = 0;
 
             // Weights run from the rightmost digit: 3, 1, 3, 1 and so on.
             for (int i = length - 1; i >= 0; i--)
             {
                 if ((length - i) % 2 == 0)
                 {
-                    sum1 = sum1 + Convert.ToInt64(c.Substring(i, 1));
+                    sum = sum + Convert.ToInt64(c.Substring(i, 1));
                 }
                 else
                 {
-                    sum1 = sum1 + (3 * Convert.ToInt64(c.Substring(i, 1)));
+                    sum = sum + (3 * Convert.ToInt64(c.Substring(i, 1)));
                 }
             }
 
-            long result = 10 - (sum1 % 10);
+            long result = 10 - (sum % 10);
 
             // A sum that is a multiple of 10 gives 0, not 10.
             if (result == 10)
@@ -650,21 +647,21 @@ namespace RenlaLia
         /// </summary>
         private static string GetParity(BarcodeType symbology, int position, int codeVal)
         {
-            string memory = "";
+            string patterns = "";
 
             switch (symbology)
             {
                 case BarcodeType.SYMB_EAN13:
-                    memory = "AAAAAAAABABBAABBABAABBBAABAABBABBAABABBBAAABABABABABBAABBABA";
+                    patterns = "AAAAAAAABABBAABBABAABBBAABAABBABBAABABBBAAABABABABABBAABBABA";
                     break;
                 case BarcodeType.SYMB_UPCE:
-                    memory = "BBBAAABBABAABBAABABBAAABBABBAABAABBABAAABBBABABABABAABBAABAB";
+                    patterns = "BBBAAABBABAABBAABABBAAABBABBAABAABBABAAABBBABABABABAABBAABAB";
                     break;
                 default:
                     return "";
             }
 
-            string str = memory.Substring(codeVal * 6, 6);
+            string str = patterns.Substring(codeVal * 6, 6);
 
             return str.Substring(position - 1, 1);
         }
@@ -677,21 +674,19 @@ namespace RenlaLia
 
         private static bool IsNumeric(string str)
         {
-            int i = 0;
             string s;
-            Int32 val = 0;
 
             if (String.IsNullOrEmpty(str))
             {
                 return false;
             }
 
-            for (i = 0; i < str.Length; i++)
+            for (int i = 0; i < str.Length; i++)
             {
                 s = str.Substring(i, 1);
                 // Each character must parse on its own, so a sign or separator character fails the
                 // whole string.
-                if (!Int32.TryParse(s, out val))
+                if (!Int32.TryParse(s, out _))
                 {
                     return false;
                 }
