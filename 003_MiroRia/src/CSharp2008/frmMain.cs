@@ -140,9 +140,9 @@ namespace CSharp2008
         }
         private string GetFontName()
         {
-            string fontSize = cboFontHeight.Text;
+            string fontHeight = cboFontHeight.Text;
             // Font heights 1 to 6 map to family names, e.g. height 3 gives "BCW_UPCEAN_3".
-            return "BCW_UPCEAN_" + fontSize;
+            return "BCW_UPCEAN_" + fontHeight;
         }
 
         private string GetBarcode(string input)
