@@ -96,7 +96,7 @@ namespace RenlaLia
             // build the string from the barcode number (base 11 + checkdigit)
             // Start with left-middle-right digit, then full height bars on each end
             string sBarCode = GetChar(UPCEANFonts.digitsOnly, sNum.Substring(0, 1));
-            sBarCode += UPCEANFonts.THREE_SPACES + "|";
+            sBarCode += UPCEANFonts.THREE_SPACES + UPCEANFonts.bar;
 
             // then first digit in the long charset, next digits in charset A
             sBarCode += GetChar(UPCEANFonts.charsetALong, sNum.Substring(0, 1));
@@ -105,7 +105,7 @@ namespace RenlaLia
             }
 
             // then full height center or "fence", next 5 in charset C then check digit in mostly short bars
-            sBarCode += "{|{";
+            sBarCode += UPCEANFonts.SPACE + UPCEANFonts.bar + UPCEANFonts.SPACE;
 
             for (int i = 6; i < 11; i++) {
                 sBarCode += GetChar(UPCEANFonts.charsetC, sNum.Substring(i, 1));
@@ -115,7 +115,7 @@ namespace RenlaLia
             sBarCode += GetChar(UPCEANFonts.charsetCLong, sNum.Substring(11, 1));
 
             // then full height bar, and finally left/middle/right
-            sBarCode += "|" + UPCEANFonts.THREE_SPACES;
+            sBarCode += UPCEANFonts.bar + UPCEANFonts.THREE_SPACES;
             sBarCode += GetChar(UPCEANFonts.digitsOnly, sNum.Substring(11, 1));
 
             // For Add-On Codes, pad to a consistent length using 3 full spaces
@@ -163,7 +163,7 @@ namespace RenlaLia
 
             // First digit in front, then full height bar
             string sBarCode = GetChar(UPCEANFonts.digitsOnly, sNum.Substring(0, 1));
-            sBarCode += UPCEANFonts.THREE_SPACES + "|";
+            sBarCode += UPCEANFonts.THREE_SPACES + UPCEANFonts.bar;
 
             // the first digit determines the parity of the next 6 digits
             int firstDigit = Convert.ToInt32(sNum.Substring(0, 1));
@@ -176,7 +176,7 @@ namespace RenlaLia
             }
 
             // then full height center, last 6 digits in charset C
-            sBarCode += "{|{";
+            sBarCode += UPCEANFonts.SPACE + UPCEANFonts.bar + UPCEANFonts.SPACE;
 
             for (int i = 7; i < 13; i++)
             {
@@ -184,7 +184,7 @@ namespace RenlaLia
             }
 
             // then full height bar
-            sBarCode += "|";
+            sBarCode += UPCEANFonts.bar;
 
             // For Add-On Codes, separate using 7 spaces
             if (sAddOn.Length > 0) sBarCode += UPCEANFonts.SEVEN_SPACES + sAddOn;
@@ -235,7 +235,7 @@ namespace RenlaLia
 
             // Num Sys digit in front, then full height bar
             string sBarCode = GetChar(UPCEANFonts.digitsOnly, sNum.Substring(0, 1));
-            sBarCode += UPCEANFonts.THREE_SPACES + "|";
+            sBarCode += UPCEANFonts.THREE_SPACES + UPCEANFonts.bar;
 
             // the check digit determines the parity of the 6 middle digits
             int checkDigit = Convert.ToInt32(sNum.Substring(7, 1));
@@ -248,7 +248,7 @@ namespace RenlaLia
             }
 
             // then end guard, and finally the check digit
-            sBarCode += "{~";
+            sBarCode += UPCEANFonts.SPACE + UPCEANFonts.TRIPLE_BAR;
             sBarCode += UPCEANFonts.THREE_SPACES;
             sBarCode += GetChar(UPCEANFonts.digitsOnly, sNum.Substring(7, 1));
 
@@ -293,14 +293,14 @@ namespace RenlaLia
             }
 
             // Full height bar, then first 4 digits in charset A
-            string sBarCode = "|";
+            string sBarCode = UPCEANFonts.bar;
             for (int i = 0; i < 4; i++)
             {
                 sBarCode += GetChar(UPCEANFonts.charsetA, sNum.Substring(i, 1));
             }
 
             // then full height center, last 4 digits in charset C
-            sBarCode += "{|{";
+            sBarCode += UPCEANFonts.SPACE + UPCEANFonts.bar + UPCEANFonts.SPACE;
 
             for (int i = 4; i < 8; i++)
             {
@@ -308,7 +308,7 @@ namespace RenlaLia
             }
 
             // then full height bar
-            sBarCode += "|";
+            sBarCode += UPCEANFonts.bar;
 
             // For Add-On Codes, separate using 7 spaces
             if (sAddOn.Length > 0) sBarCode += UPCEANFonts.SEVEN_SPACES + sAddOn;
@@ -339,27 +339,27 @@ namespace RenlaLia
 	        }
 
             // Get the last digit, used to determine the pattern that is used to decode
-            int lastString = Convert.ToInt32(s.Substring(6, 1));
+            int lastDigit = Convert.ToInt32(s.Substring(6, 1));
 
             string sRet = "";
 
 
             // if last digit=0-2 then X1 X2 X6 0 0 0 0 X3 X4 X5
-            if (lastString >= 0 && lastString <= 2)
+            if (lastDigit >= 0 && lastDigit <= 2)
             {
                     // For endings 0 to 2, the last digit moves into the manufacturer part, third
                     // place.
-                    sRet = sNumSys + s.Substring(1, 2) + lastString.ToString() + "0000" + s.Substring(3, 3);
+                    sRet = sNumSys + s.Substring(1, 2) + lastDigit.ToString() + "0000" + s.Substring(3, 3);
             }
-            else if (lastString == 3)
+            else if (lastDigit == 3)
             {
                 sRet = sNumSys + s.Substring(1, 3) + "00000" + s.Substring(4, 2);
             }
-            else if (lastString == 4)
+            else if (lastDigit == 4)
             {
                 sRet = sNumSys + s.Substring(1, 4) + "00000" + s.Substring(5, 1);
             }
-            else if (lastString >= 5 && lastString <= 9)
+            else if (lastDigit >= 5 && lastDigit <= 9)
             {
                 // For endings 5 to 9, the last digit stays as the final product digit after four
                 // zeros.
@@ -420,8 +420,7 @@ namespace RenlaLia
                 default:
                     return "";
             }
-            // Every add-on starts with the left guard character, the same as LEFT_GUARD.
-            string sRet = "m";
+            string sRet = UPCEANFonts.LEFT_GUARD;
             int len = sPattern.Length;
             for (int i = 0; i < len; i++)
             {
@@ -540,20 +539,20 @@ namespace RenlaLia
         /// <returns>A = Left Parity, B = Right Parity</returns>
         private static string GetParity(BarcodeType symbology, int position, int codeVal)
         {
-            string upcaPattern = "";
+            string sParityTable = "";
             switch (symbology)
             {
                 case BarcodeType.SYMB_EAN13:
-                    upcaPattern = "AAAAAAAABABBAABBABAABBBAABAABBABBAABABBBAAABABABABABBAABBABA";
+                    sParityTable = "AAAAAAAABABBAABBABAABBBAABAABBABBAABABBBAAABABABABABBAABBABA";
                     break;
                 case BarcodeType.SYMB_UPCE:
-                    upcaPattern = "BBBAAABBABAABBAABABBAAABBABBAABAABBABAAABBBABABABABAABBAABAB";
+                    sParityTable = "BBBAAABBABAABBAABABBAAABBABBAABAABBABAAABBBABABABABAABBAABAB";
                     break;
                 default:
                     return "";
             }
 
-            string sPattern = upcaPattern.Substring(codeVal * 6, 6);
+            string sPattern = sParityTable.Substring(codeVal * 6, 6);
             return sPattern.Substring(position - 1, 1);
         }
 
